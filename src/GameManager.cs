@@ -397,7 +397,6 @@ public class GameManager : MonoBehaviour
             controlpanel.SetActive(false);
             houseup.gameObject.GetComponent<Animator>().enabled = true;
             car.gameObject.GetComponent<Rigidbody>().drag = 5f;
-            controlpanel.gameObject.SetActive(false);
             // Each delay given to AnimatorOff is meant to match the length of its animation. If a
             // clip's length changes, change its delay too, or the animator stops partway through
             // the motion.
@@ -551,9 +550,6 @@ public class GameManager : MonoBehaviour
         level18ups.gameObject.GetComponent<Animator>().enabled = false;
         level20up.gameObject.GetComponent<Animator>().enabled = false;
         level21up.gameObject.GetComponent<Animator>().enabled = false;
-        // The control panel is switched on twice in this method. Doing it once would have the same
-        // effect.
-        controlpanel.gameObject.SetActive(true);
         car.gameObject.GetComponent<Rigidbody>().drag = 0.05f;
         controlpanel.SetActive(true);
         parkf.SetActive(true);
